@@ -65,7 +65,7 @@ namespace RegOwnershipEx
                     {
                         for (int ndex = 0; ndex < treeViewEx1.Nodes.Count; ndex++)
                         {
-                            if (treeViewEx1.Nodes[ndex].Text == SplitPath[SplIndex])
+                            if (string.Equals(treeViewEx1.Nodes[ndex].Text, SplitPath[SplIndex], StringComparison.OrdinalIgnoreCase))
                             {
                                 CurrentNode = treeViewEx1.Nodes[ndex];
                                 break;
@@ -76,7 +76,7 @@ namespace RegOwnershipEx
                     {
                         for (int ndex = 0; ndex < CurrentNode.Nodes.Count; ndex++)
                         {
-                            if (CurrentNode.Nodes[ndex].Text == SplitPath[SplIndex])
+                            if (string.Equals(CurrentNode.Nodes[ndex].Text, SplitPath[SplIndex], StringComparison.OrdinalIgnoreCase))
                             {
                                 CurrentNode = CurrentNode.Nodes[ndex];
                                 break;
