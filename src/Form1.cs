@@ -176,6 +176,8 @@ namespace RegOwnershipEx {
             // The permissions read from the target are stored as the access rules of the new
             // ACLBackup subkey itself, not as values.
             RkBackup.CreateSubKey("ACLBackup", RegistryKeyPermissionCheck.ReadWriteSubTree, RegSecurity);
+            // Mono keeps no security given to CreateSubKey, so Permissions holds it for ACLBackup.
+            Permissions.SetRegistrySecurity("HKEY_CURRENT_USER\\" + BackupLoc + "\\ACLBackup", RegSecurity);
             RkBackup.Close();
             GetOwnershipInfo();
         }

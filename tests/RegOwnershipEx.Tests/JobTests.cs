@@ -1,15 +1,23 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Security.AccessControl;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using RegOwnershipEx;
 using WinaeroControls.Classes;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RegOwnershipEx.Tests
 {
     public class JobTests
     {
+        const string RegeditKey = "Software\\Microsoft\\Windows\\CurrentVersion\\Applets\\Regedit";
+
         static object Field(object form, string name)
         {
             return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -19,6 +27,10 @@ namespace RegOwnershipEx.Tests
         {
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new[] { null, args ?? EventArgs.Empty });
         }
+
+        static string Text(Form form, string control) { return ((Control)Field(form, control)).Text; }
+
+        static void Click(Form form, string button) { ((Button)Field(form, button)).PerformClick(); }
 
         static string NewKey()
         {
@@ -37,17 +49,81 @@ namespace RegOwnershipEx.Tests
             return form;
         }
 
-        static string Text(Form form, string control) { return ((Control)Field(form, control)).Text; }
+        static string LastKey()
+        {
+            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegeditKey))
+                return (string)rk.GetValue("LastKey");
+        }
+
+        static int BackupCount()
+        {
+            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(Form1.RegistryBackupLocation))
+                return rk == null ? 0 : rk.SubKeyCount;
+        }
+
+        /// <summary>
+        /// While the returned timer runs, hands each dialog that opens to answer until answer takes
+        /// one (returns true); a message box's text goes to messages and the box is closed.
+        /// </summary>
+        static System.Windows.Forms.Timer Answer(Func<Form, bool> answer, List<string> messages = null)
+        {
+            bool answered = false;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!form.Visible) continue;
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        if (messages != null) messages.Add((string)Field(form, "msgbox_text"));
+                        form.Close();
+                    }
+                    else if (!answered)
+                        answered = answer(form);
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static void OnNewThread(ThreadStart run)
+        {
+            Thread thread = new Thread(run);
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+        }
 
         [Fact]
-        public void J1_J3_MainWindowOpensWithClipboardKeyShown()
+        public void J1_StartAsksLicenceThenOpensMainWindow()
+        {
+            MethodInfo main = typeof(Form1).Assembly.GetType("RegOwnershipEx.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            AppManager.ChangeUpdatesCheckState(true);
+            Clipboard.Clear();
+            bool mainWindow = false;
+            // Each start runs on its own thread. The Decline path's Application.Exit posts a quit
+            // message to the first UI thread, which DoEvents takes so later dialogs stay open.
+            OnNewThread(() => { using (Answer(f => { if (f is Form1) mainWindow = true; else f.CancelButton.PerformClick(); return true; })) main.Invoke(null, null); });
+            Application.DoEvents();
+            Assert.False(mainWindow);
+            Assert.False(Euals.isFreewareEULAAccepted());
+
+            string title = null;
+            OnNewThread(() => { using (Answer(f => { if (!(f is Form1)) { f.AcceptButton.PerformClick(); return false; } title = f.Text; f.Close(); return true; })) main.Invoke(null, null); });
+            Assert.Equal(Application.ProductName + " " + Application.ProductVersion, title);
+            Assert.True(Euals.isFreewareEULAAccepted());
+            AppManager.ChangeUpdatesCheckState(false);
+        }
+
+        [Fact]
+        public void J3_MainWindowOpensWithClipboardKeyShown()
         {
             string key = NewKey();
             Clipboard.SetText("Computer\\HKCU" + key.Substring("HKEY_CURRENT_USER".Length));
             using (Form1 form = new Form1())
             {
                 form.Show();
-                Assert.Equal(Application.ProductName + " " + Application.ProductVersion, form.Text);
                 Assert.EndsWith(key.Substring("HKEY_CURRENT_USER".Length), Text(form, "txtSelectedRegPath"));
                 Assert.Equal("NT AUTHORITY\\SYSTEM", Text(form, "lblCurrentOwnerName"));
                 Assert.Equal("No", Text(form, "lblFullAccessYesNo"));
@@ -57,6 +133,11 @@ namespace RegOwnershipEx.Tests
         [Fact]
         public void J4_OwnerAndAccessOfTypedPath()
         {
+            using (Form1 form = OpenForm1(NewKey()))
+            {
+                Assert.Equal("NT AUTHORITY\\SYSTEM", Text(form, "lblCurrentOwnerName"));
+                Assert.Equal("No", Text(form, "lblFullAccessYesNo"));
+            }
             using (Form1 form = OpenForm1("HKCU\\Software\\Missing" + Guid.NewGuid().ToString("N")))
             {
                 Assert.Equal("", Text(form, "lblCurrentOwnerName"));
@@ -65,74 +146,184 @@ namespace RegOwnershipEx.Tests
         }
 
         [Fact]
-        public void J6_J7_TakeOwnershipBacksUpAndRestoreGivesOwnerBack()
+        public void J5_BrowserOpensAtCurrentKeyRefusesHiveAndSelectsSubkey()
         {
             string key = NewKey();
+            Registry.CurrentUser.CreateSubKey(key.Substring("HKEY_CURRENT_USER\\".Length) + "\\Child").Close();
+            using (Form1 form = OpenForm1(key))
+            {
+                string openedAt = null;
+                bool openAfterHive = false;
+                System.Windows.Forms.Timer timer = Answer(f =>
+                {
+                    if (!(f is RegistryBrowser)) return false;
+                    TreeView tree = (TreeView)Field(f, "treeViewEx1");
+                    TreeNode current = tree.SelectedNode;
+                    openedAt = Text(f, "lblFullPath");
+                    tree.SelectedNode = tree.Nodes[1];
+                    Click(f, "btnSelectKey");
+                    openAfterHive = f.Visible;
+                    tree.SelectedNode = current.Nodes[0];
+                    Click(f, "btnSelectKey");
+                    return true;
+                });
+                using (timer)
+                    Invoke(form, "btnBrowseForKey_Click");
+                Assert.Equal(key, openedAt, true);
+                Assert.True(openAfterHive);
+                Assert.Equal(key + "\\Child", Text(form, "txtSelectedRegPath"), true);
+                Assert.Equal("NT AUTHORITY\\SYSTEM", Text(form, "lblCurrentOwnerName"));
+            }
+        }
+
+        [Fact]
+        public void J6_TakeOwnershipBacksUpAndGivesAdministratorsFullAccess()
+        {
+            string key = NewKey();
+            int backups = BackupCount();
             using (Form1 form = OpenForm1(key))
             {
                 Invoke(form, "btnTakeOwnership_Click");
                 Assert.Equal("BUILTIN\\Administrators", Text(form, "lblCurrentOwnerName"));
                 Assert.Equal("Yes", Text(form, "lblFullAccessYesNo"));
+            }
+            Assert.Equal(backups + 1, BackupCount());
+        }
 
-                FormRestoreOwnership restore = new FormRestoreOwnership();
-                restore.Show();
-                ListBox list = (ListBox)Field(restore, "lstBackups");
-                KeyBackupClass backup = null;
-                foreach (KeyBackupClass item in list.Items)
-                    if (item.OriginalKeyPath == key) backup = item;
-                Assert.NotNull(backup);
-                Assert.NotNull(Registry.CurrentUser.OpenSubKey(backup.BackupGUIDPath.Substring("HKEY_CURRENT_USER\\".Length) + "\\ACLBackup"));
-                list.SelectedItem = backup;
-                ((Button)Field(restore, "btnRestore")).PerformClick();
-                string owner = "";
-                int state = 0;
-                Permissions.GetRegistryOwnerNameAndAdminAccessState(key, ref owner, ref state);
-                Assert.Equal("NT AUTHORITY\\SYSTEM", owner);
-                Assert.Equal(0, state);
+        [Fact]
+        public void TakeOwnershipRefusesRootKeysAndBadPaths()
+        {
+            int backups = BackupCount();
+            foreach (string path in new[] { "HKEY_CURRENT_USER", "HKCU\\Software\\Missing" + Guid.NewGuid().ToString("N"), "Software" })
+                using (Form1 form = OpenForm1(path))
+                {
+                    List<string> messages = new List<string>();
+                    using (Answer(f => false, messages))
+                        Invoke(form, "btnTakeOwnership_Click");
+                    Assert.Contains("ownership of root keys is not allowed", Assert.Single(messages));
+                }
+            Assert.Equal(backups, BackupCount());
+        }
+
+        [Fact]
+        public void J7_RestoreGivesTheKeyItsEarlierOwnerBack()
+        {
+            string key = NewKey();
+            RegistrySecurity earlier = new RegistrySecurity();
+            earlier.SetSecurityDescriptorSddlForm("O:BUG:BUD:(A;CI;KR;;;BU)");
+            Permissions.SetRegistrySecurity(key, earlier);
+            using (Form1 form = OpenForm1(key))
+            {
+                Invoke(form, "btnTakeOwnership_Click");
+                Assert.Equal("BUILTIN\\Administrators", Text(form, "lblCurrentOwnerName"));
+                System.Windows.Forms.Timer timer = Answer(f =>
+                {
+                    if (!(f is FormRestoreOwnership)) return false;
+                    ListBox list = (ListBox)Field(f, "lstBackups");
+                    list.SelectedItem = list.Items.Cast<KeyBackupClass>().Single(b => b.OriginalKeyPath == key);
+                    Click(f, "btnRestore");
+                    return true;
+                });
+                using (timer)
+                    Invoke(form, "btnRestoreDefaults_Click");
+                Assert.Equal("BUILTIN\\Users", Text(form, "lblCurrentOwnerName"));
+                Assert.Equal("No", Text(form, "lblFullAccessYesNo"));
             }
         }
 
         [Fact]
-        public void J2_J8_OpenInRegistryEditorWritesExistingPartAndStartsEditor()
+        public void J2_JumpWritesExistingPartOfClipboardKeyAndStartsEditor()
         {
             Environment.CurrentDirectory = System.IO.Path.GetDirectoryName(typeof(Form1).Assembly.Location);
+            Clipboard.SetText("no key here");
+            Assert.Equal("", Form1.ParseClipboardText());
             Clipboard.SetText("HKCU\\Software\\Some\\Missing");
-            string path = Form1.ParseClipboardText();
-            Form1.OpenInRegistryEditor(path);
-            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Applets\\Regedit"))
-                Assert.Equal("HKEY_CURRENT_USER\\Software", (string)rk.GetValue("LastKey"), true);
+            Form1.OpenInRegistryEditor(Form1.ParseClipboardText());
+            Assert.Equal("HKEY_CURRENT_USER\\Software", LastKey(), true);
         }
 
         [Fact]
-        public void J11_EnterWithOwnershipSettingTakesOwnership()
+        public void J8_OpenInRegistryEditorWritesCurrentSelection()
         {
+            Environment.CurrentDirectory = System.IO.Path.GetDirectoryName(typeof(Form1).Assembly.Location);
             string key = NewKey();
-            AppManager.SetSetting("Enter", "ownership");
-            try
+            using (Form1 form = OpenForm1("Computer\\hkcu" + key.Substring("HKEY_CURRENT_USER".Length)))
+                Invoke(form, "btnOpenInRegistry_Click");
+            Assert.Equal(key, LastKey());
+        }
+
+        [Fact]
+        public void J11_EnterJumpsOrTakesOwnershipAsSet()
+        {
+            Environment.CurrentDirectory = System.IO.Path.GetDirectoryName(typeof(Form1).Assembly.Location);
+            foreach (string setting in new[] { "jump", "ownership" })
             {
+                string key = NewKey();
+                AppManager.SetSetting("Enter", setting);
                 using (Form1 form = OpenForm1(key))
                 {
                     form.GetType().GetMethod("txtSelectedRegPath_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, new KeyPressEventArgs('\r') });
-                    Assert.Equal("BUILTIN\\Administrators", Text(form, "lblCurrentOwnerName"));
+                    Assert.Equal(setting == "jump", LastKey() == key);
+                    Assert.Equal(setting == "ownership", Text(form, "lblCurrentOwnerName") == "BUILTIN\\Administrators");
                 }
             }
-            finally { AppManager.SetSetting("Enter", "jump"); }
+            AppManager.SetSetting("Enter", "jump");
+        }
+
+        [Fact]
+        public void J9_FavouritesListFillsPathOrWarnsOrCancels()
+        {
+            string key = NewKey();
+            string missing = "HKEY_CURRENT_USER\\Software\\Missing" + Guid.NewGuid().ToString("N");
+            using (RegistryKey favorites = Registry.CurrentUser.CreateSubKey(RegeditKey + "\\Favorites"))
+            {
+                favorites.SetValue("Mine", "Computer\\" + key);
+                favorites.SetValue("Gone", missing);
+            }
+            using (Form1 form = OpenForm1(""))
+            {
+                foreach (string pick in new[] { "Mine", "Gone", null })
+                {
+                    int listed = 0;
+                    List<string> messages = new List<string>();
+                    System.Windows.Forms.Timer timer = Answer(f =>
+                    {
+                        if (!(f is FormFavorites)) return false;
+                        ListView list = (ListView)Field(f, "lvFavorites");
+                        listed = list.Items.Count;
+                        foreach (ListViewItem item in list.Items)
+                            item.Selected = item.Text == pick;
+                        Click(f, pick == null ? "btnFavoritesCancel" : "btnFavoritesOK");
+                        return true;
+                    }, messages);
+                    using (timer)
+                        Invoke(form, "btnFavorites_Click");
+                    Assert.Equal(2, listed);
+                    Assert.Equal(pick == "Gone" ? 1 : 0, messages.Count);
+                }
+                Assert.Equal(missing, Text(form, "txtSelectedRegPath"));
+                Assert.Equal("NT AUTHORITY\\SYSTEM", Text(form, "lblCurrentOwnerName"));
+            }
         }
 
         [Fact]
         public void J10_SettingsDialogSavesWhatItShows()
         {
             AppManager.ChangeUpdatesCheckState(false);
+            AppManager.SetSetting("Enter", "ownership");
             using (FormSettings settings = new FormSettings())
             {
                 settings.Show();
                 Assert.True(((CheckBox)Field(settings, "chkCheckForUpdates")).Checked);
+                Assert.True(((RadioButton)Field(settings, "rbToTakeOwnership")).Checked);
                 ((CheckBox)Field(settings, "chkCheckForUpdates")).Checked = false;
                 ((ComboBox)Field(settings, "lngComboBox")).SelectedItem = "Deutsch";
+                ((RadioButton)Field(settings, "rbToJump")).Checked = true;
                 settings.Close();
             }
             Assert.False(AppManager.isUpdatesCheckEnabled());
             Assert.Equal("Deutsch", Translator.GetLanguageFromSettings());
+            Assert.Equal("jump", AppManager.GetSetting("Enter", ""));
             AppManager.ChangeUpdatesCheckState(false);
             Translator.SetLanguageToSettings("English");
         }
@@ -155,39 +346,6 @@ namespace RegOwnershipEx.Tests
         }
 
         [Fact]
-        public void J5_BrowserOpensAtCurrentKeyAndSelectsSubkey()
-        {
-            string key = NewKey();
-            Form1.SelectedRegPath = key;
-            using (RegistryBrowser browser = new RegistryBrowser())
-            {
-                browser.Show();
-                Assert.Equal(key, Text(browser, "lblFullPath"), true);
-                ((Button)Field(browser, "btnSelectKey")).PerformClick();
-                Assert.Equal(key, Form1.SelectedRegPath, true);
-            }
-        }
-
-        [Fact]
-        public void J9_FavoriteOkSetsSelectedPath()
-        {
-            string key = NewKey();
-            using (RegistryKey favorites = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Applets\\Regedit\\Favorites"))
-                favorites.SetValue("Mine", "Computer\\" + key);
-            Form1.SelectedRegPath = "";
-            using (FormFavorites dialog = new FormFavorites())
-            {
-                dialog.Show();
-                ListView list = (ListView)Field(dialog, "lvFavorites");
-                foreach (ListViewItem item in list.Items)
-                    item.Selected = item.Text == "Mine";
-                ((Button)Field(dialog, "btnFavoritesOK")).PerformClick();
-                Assert.Equal(DialogResult.OK, dialog.DialogResult);
-            }
-            Assert.Equal("Computer\\" + key, Form1.SelectedRegPath);
-        }
-
-        [Fact]
         public void ParseKeyRules()
         {
             string root = "", sub = "";
@@ -197,6 +355,8 @@ namespace RegOwnershipEx.Tests
             RegistryTools.ParseKey("Computer\\HKEY_LOCAL_MACHINE", ref root, ref sub);
             Assert.Equal("HKEY_LOCAL_MACHINE", root);
             Assert.Equal("", sub);
+            RegistryTools.ParseKey("HKU\\S-1", ref root, ref sub);
+            Assert.Equal("HKEY_USERS", root);
             RegistryTools.ParseKey("Software\\X", ref root, ref sub);
             Assert.Equal("", root);
         }
