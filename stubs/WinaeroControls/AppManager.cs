@@ -60,7 +60,8 @@ namespace WinaeroControls.Classes
         public static void CheckForUpdates(string versionUrl, string pageUrl)
         {
             if (!isUpdatesCheckEnabled()) return;
-            Version current = new Version(Application.ProductVersion);
+            // Build metadata after "+" (as in "1.0.0+<commit>") takes no part in the compare.
+            Version current = new Version(Application.ProductVersion.Split('+')[0]);
             string productName = Application.ProductName;
             Thread worker = new Thread(() =>
             {

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Security.AccessControl;
 using System.Threading;
@@ -68,6 +70,7 @@ namespace RegOwnershipEx.Tests
         static System.Windows.Forms.Timer Answer(Func<Form, bool> answer, List<string> messages = null)
         {
             bool answered = false;
+            List<Form> closing = new List<Form>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
@@ -76,8 +79,11 @@ namespace RegOwnershipEx.Tests
                     if (!form.Visible) continue;
                     if (form.GetType().Name == "MessageBoxForm")
                     {
+                        if (closing.Contains(form)) continue;
+                        closing.Add(form);
                         if (messages != null) messages.Add((string)Field(form, "msgbox_text"));
-                        form.Close();
+                        // Closed on its own thread: the update check shows its box on a worker thread.
+                        form.BeginInvoke(new MethodInvoker(form.Close));
                     }
                     else if (!answered)
                         answered = answer(form);
@@ -343,6 +349,46 @@ namespace RegOwnershipEx.Tests
                 Assert.Equal("Favoriten", Translator.TranslateMessage("favorites_tooltip", "Favorites"));
             }
             finally { Translator.Language = "English"; }
+        }
+
+        [Fact]
+        public void J13_StartAsksToOpenPageOnlyForNewerVersion()
+        {
+            MethodInfo main = typeof(Form1).Assembly.GetType("RegOwnershipEx.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            Euals.AcceptFreewareEULA();
+            Clipboard.Clear();
+            // A local proxy answers the program's version URL with the version text it is given.
+            TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
+            proxy.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port);
+            string served = null;
+            int requests = 0;
+            new Thread(() =>
+            {
+                while (true)
+                    using (TcpClient client = proxy.AcceptTcpClient())
+                    {
+                        NetworkStream stream = client.GetStream();
+                        stream.Read(new byte[4096], 0, 4096);
+                        // Answers after the main window is up: Mono can lose the window's timer
+                        // when another thread opens a box while the window is being created.
+                        Thread.Sleep(1000);
+                        requests++;
+                        byte[] reply = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + served.Length + "\r\n\r\n" + served);
+                        stream.Write(reply, 0, reply.Length);
+                    }
+            }) { IsBackground = true }.Start();
+            foreach (string version in new[] { "9.9.9", Application.ProductVersion.Split('+')[0], null })
+            {
+                served = version ?? "9.9.9";
+                AppManager.ChangeUpdatesCheckState(version == null);
+                int before = requests;
+                List<string> messages = new List<string>();
+                DateTime until = DateTime.Now.AddSeconds(3);
+                OnNewThread(() => { using (Answer(f => { if (DateTime.Now < until) return false; f.Close(); return true; }, messages)) main.Invoke(null, null); });
+                Assert.Equal(version == null ? 0 : 1, requests - before);
+                Assert.Equal(version == "9.9.9" ? 1 : 0, messages.Count);
+            }
         }
 
         [Fact]
