@@ -27,7 +27,7 @@ namespace RegOwnershipEx
             if (!Permissions.EnableOwnershipPriveleges())
                 {
                 MessageBox.Show("Failed to retrieve permissions", Application.ProductName);
-                Application.Exit();
+                Environment.Exit(1);
                 }
 
 
@@ -181,7 +181,7 @@ namespace RegOwnershipEx
                 }
             string path = SelectedRegPath;
             RegistrySecurity rs = null;
-            Permissions.RetrieveRights(path,out rs);
+            Permissions.RetrieveRegistryRights(path,out rs);
 
             // Backup current values before changes
             string keyName = RegistryBackupLocation + @"\" + Guid.NewGuid().ToString();
@@ -191,7 +191,7 @@ namespace RegOwnershipEx
 
             // The captured permissions are stored as the security descriptor of the ACLBackup
             // subkey itself, not as a value.
-            PermBackup.CreateSubKey("ACLBackup", RegistryKeyPermissionCheck.ReadWriteSubTree, rs);
+            PermBackup.CreateSubKey("ACLBackup", RegistryKeyPermissionCheck.ReadWriteSubTree, rs).Close();
 
             PermBackup.Close();
 

@@ -35,10 +35,10 @@ namespace RegOwnershipEx {
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = Application.ProductName + " " + Application.ProductVersion;
             // Privileges are enabled once, before any key is read. If that fails, a message is
-            // shown and exit is requested.
+            // shown and the program exits.
             if (!Permissions.EnableOwnershipPriveleges()) {
                 MessageBox.Show("Failed to retrieve permissions", Application.ProductName);
-                Application.Exit();
+                Environment.Exit(1);
             }
         }
 
@@ -175,7 +175,7 @@ namespace RegOwnershipEx {
             RkBackup.SetValue("TargetPath", RegPath);
             // The permissions read from the target are stored as the access rules of the new
             // ACLBackup subkey itself, not as values.
-            RkBackup.CreateSubKey("ACLBackup", RegistryKeyPermissionCheck.ReadWriteSubTree, RegSecurity);
+            RkBackup.CreateSubKey("ACLBackup", RegistryKeyPermissionCheck.ReadWriteSubTree, RegSecurity).Close();
             // Mono keeps no security given to CreateSubKey, so Permissions holds it for ACLBackup.
             Permissions.SetRegistrySecurity("HKEY_CURRENT_USER\\" + BackupLoc + "\\ACLBackup", RegSecurity);
             RkBackup.Close();

@@ -10,7 +10,7 @@ namespace RegOwnershipEx
     {
 
     #region Variables
-        static ImageList imglist = new ImageList();
+        ImageList imglist = new ImageList();
 	    /// <summary>
 	    /// Marks a node whose subkeys could not be read; it is cut from the path when a key is
 	    /// picked.
@@ -176,6 +176,7 @@ namespace RegOwnershipEx
                     // is opened.
                     AddDummyNode(ChildNode);
                 }
+                rk.Close();
             }
             catch
             {
