@@ -63,22 +63,22 @@ namespace RegOwnershipEx
                 {
                     if (CurrentNode == null)
                     {
-                        for (int ndex = 0; ndex < treeViewEx1.Nodes.Count; ndex++)
+                        for (int NodeIndex = 0; NodeIndex < treeViewEx1.Nodes.Count; NodeIndex++)
                         {
-                            if (string.Equals(treeViewEx1.Nodes[ndex].Text, SplitPath[SplIndex], StringComparison.OrdinalIgnoreCase))
+                            if (string.Equals(treeViewEx1.Nodes[NodeIndex].Text, SplitPath[SplIndex], StringComparison.OrdinalIgnoreCase))
                             {
-                                CurrentNode = treeViewEx1.Nodes[ndex];
+                                CurrentNode = treeViewEx1.Nodes[NodeIndex];
                                 break;
                             }
                         }
                     }
                     else
                     {
-                        for (int ndex = 0; ndex < CurrentNode.Nodes.Count; ndex++)
+                        for (int NodeIndex = 0; NodeIndex < CurrentNode.Nodes.Count; NodeIndex++)
                         {
-                            if (string.Equals(CurrentNode.Nodes[ndex].Text, SplitPath[SplIndex], StringComparison.OrdinalIgnoreCase))
+                            if (string.Equals(CurrentNode.Nodes[NodeIndex].Text, SplitPath[SplIndex], StringComparison.OrdinalIgnoreCase))
                             {
-                                CurrentNode = CurrentNode.Nodes[ndex];
+                                CurrentNode = CurrentNode.Nodes[NodeIndex];
                                 break;
                             }
                         }
@@ -102,9 +102,9 @@ namespace RegOwnershipEx
         }
         private void AddDummyNode(TreeNodeEx CurrentNode)
         {
-            TreeNodeEx dmydle = new TreeNodeEx(treeViewEx1);
-            dmydle.Text = DUMMY_NODE;
-            CurrentNode.Nodes.Add(dmydle);
+            TreeNodeEx DummyNode = new TreeNodeEx(treeViewEx1);
+            DummyNode.Text = DUMMY_NODE;
+            CurrentNode.Nodes.Add(DummyNode);
         }
         /// <summary>
         /// Prepends each ancestor's text, so "Run" under "Software" under "HKEY_CURRENT_USER" gives
@@ -167,10 +167,10 @@ namespace RegOwnershipEx
                 rk = rk.OpenSubKey(SubPathName);
                 string[] subkeys = rk.GetSubKeyNames();
 
-                for (int sbkey = 0; sbkey < subkeys.Length; sbkey++)
+                for (int SubKeyIndex = 0; SubKeyIndex < subkeys.Length; SubKeyIndex++)
                 {
                     TreeNodeEx ChildNode = new TreeNodeEx(treeViewEx1);
-                    ChildNode.Text = subkeys[sbkey];                                        
+                    ChildNode.Text = subkeys[SubKeyIndex];                                        
                     treeViewEx1.AddNode(SelectedNode, ChildNode);
                     // Each child gets a dummy node so that its own subkeys are read only when it
                     // is opened.
